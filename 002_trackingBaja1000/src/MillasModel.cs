@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace trackingBaja1000
+{
+    public class MillasModel
+    {
+        public List<List<object>> millas { get; set; }
+
+    }
+}
