@@ -27,13 +27,14 @@ namespace SolteVel
         }
 
         /// <summary>
-        /// The action parameter is never invoked here; the thread only posts the toast and then
-        /// hides the dialog, so the dialog closes almost at once.
+        /// Runs the action on a background thread while the dialog shows, then posts the toast and
+        /// hides the dialog.
         /// </summary>
         public static void LoadLongProcessMethod(Activity activity, Action action,string title, string message,string mesageInToast) {
             var progressDialog = ProgressDialog.Show(activity, title, message, true);
 
             new Thread(new ThreadStart(delegate {
+                action();
                 // Toast and dialog calls must run on the UI thread, hence RunOnUiThread from the
                 // background thread.
                 activity.RunOnUiThread(() => Toast.MakeText(activity, mesageInToast, ToastLength.Long).Show());

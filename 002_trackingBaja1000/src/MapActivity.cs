@@ -144,6 +144,8 @@ namespace trackingBaja1000
             { }
             catch (IOException e)
             { }
+            catch (WebException e)
+            { }
 
             
 
@@ -434,8 +436,6 @@ namespace trackingBaja1000
                 marker21.ShowInfoWindow();
             else
                 marker21.HideInfoWindow();
-
-            marker21.ShowInfoWindow();
 
             if (autoTrack)
             {

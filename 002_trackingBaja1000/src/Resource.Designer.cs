@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+[assembly: global::Android.Runtime.ResourceDesignerAttribute("trackingBaja1000.Resource", IsApplication=true)]
+
 namespace trackingBaja1000 {
 	
 	
@@ -568,6 +570,8 @@ namespace trackingBaja1000 {
 			
 			public const int millas_Start = 2130837694;
 			
+			public const int mine = 2130837704;
+			
 			public const int off = 2130837695;
 			
 			public const int on = 2130837696;
@@ -602,6 +606,8 @@ namespace trackingBaja1000 {
 			
 			public const int FlyOutMenu = 2131361828;
 			
+			public const int LogoCarrera = 2131361880;
+			
 			public const int MenuButton = 2131361809;
 			
 			public const int absolute_map = 2131361824;
@@ -618,6 +624,8 @@ namespace trackingBaja1000 {
 			
 			public const int buttom_login = 2131361816;
 			
+			public const int centerPosition_img = 2131361879;
+			
 			public const int check_label = 2131361850;
 			
 			public const int check_label_off = 2131361851;
@@ -632,6 +640,10 @@ namespace trackingBaja1000 {
 			
 			public const int dark = 2131361803;
 			
+			public const int flyOutButtonContact = 2131361862;
+			
+			public const int flyOutContainer = 2131361861;
+			
 			public const int frameLayout1 = 2131361807;
 			
 			public const int header_layout = 2131361818;
@@ -645,6 +657,12 @@ namespace trackingBaja1000 {
 			public const int iv_logo = 2131361819;
 			
 			public const int label_icon = 2131361848;
+			
+			public const int labels_img1 = 2131361873;
+			
+			public const int labels_img2 = 2131361874;
+			
+			public const int labels_layout = 2131361872;
 			
 			public const int layout_label = 2131361847;
 			
@@ -670,6 +688,8 @@ namespace trackingBaja1000 {
 			
 			public const int logo_galbetra = 2131361820;
 			
+			public const int map = 2131361863;
+			
 			public const int map_position = 2131361823;
 			
 			public const int myButton = 2131361817;
@@ -679,6 +699,12 @@ namespace trackingBaja1000 {
 			public const int normal = 2131361794;
 			
 			public const int password = 2131361815;
+			
+			public const int raceMiles_img1 = 2131361868;
+			
+			public const int raceMiles_img2 = 2131361869;
+			
+			public const int raceMiles_layout = 2131361867;
 			
 			public const int race_mile_icon = 2131361835;
 			
@@ -690,7 +716,15 @@ namespace trackingBaja1000 {
 			
 			public const int satellite_icon = 2131361845;
 			
+			public const int satellite_layout = 2131361871;
+			
 			public const int speed_icon = 2131361853;
+			
+			public const int speed_layout = 2131361875;
+			
+			public const int speed_txt1 = 2131361876;
+			
+			public const int speed_txt2 = 2131361877;
 			
 			public const int standard = 2131361800;
 			
@@ -698,9 +732,17 @@ namespace trackingBaja1000 {
 			
 			public const int terrain_icon = 2131361841;
 			
+			public const int terrain_layout = 2131361870;
+			
 			public const int textView1 = 2131361812;
 			
 			public const int track_icon = 2131361830;
+			
+			public const int track_img1 = 2131361865;
+			
+			public const int track_img2 = 2131361866;
+			
+			public const int track_layout = 2131361864;
 			
 			public const int tvback = 2131361859;
 			
@@ -719,6 +761,8 @@ namespace trackingBaja1000 {
 			public const int tvtrack = 2131361831;
 			
 			public const int twitter_icon = 2131361857;
+			
+			public const int twitter_layout = 2131361878;
 			
 			public const int username = 2131361814;
 			
@@ -771,6 +815,8 @@ namespace trackingBaja1000 {
 			public const int MenuLayout = 2130903046;
 			
 			public const int TwitterWebVIew = 2130903047;
+			
+			public const int my_demo = 2130903048;
 			
 			static Layout() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -115,6 +115,8 @@ namespace trackingBaja1000
         public int ClientID { get; set; }
         public string ClientName { get; set; }
     }
+
+    public class ConfigModel { }
     //LEADER
 
     public class MapRouteModel
