@@ -204,7 +204,7 @@ namespace Stubs
             }
         }
 
-        public FieldInfo[] Fields(string kind) => R.GetNestedType(kind)?.GetFields() ?? new FieldInfo[0];
+        FieldInfo[] Fields(string kind) => R.GetNestedType(kind)?.GetFields() ?? new FieldInfo[0];
 
         public string Name(string kind, int id) => Fields(kind).FirstOrDefault(f => f.FieldType == typeof(int) && (int)f.GetValue(null) == id)?.Name;
 
