@@ -220,7 +220,7 @@ namespace Tests
             var service = new Service();
             Assert.Null(service.login("galbetra", "baja1000").Error);
             Assert.Null(service.login("galbetra", "otra").Token);
-            Assert.Equal(new Service().getRouteFromFile("MapaBaja1000.geojson", activity).coordinates, service.downloadJsonMap().coordinates);
+            Assert.Equal(service.getRouteFromFile("MapaBaja1000.geojson", activity).coordinates, service.downloadJsonMap().coordinates);
             Assert.Equal(4, service.downloadJsonMiles().millas.Count);
             Assert.Equal(4, service.getMilesFromFile("Millas.geojson", activity).millas.Count);
             Assert.Equal(80, service.posicionById().items[0].pos.s);
