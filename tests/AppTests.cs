@@ -1,5 +1,7 @@
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Timers;
 using Android.Gms.Maps;
@@ -43,14 +45,30 @@ namespace Tests
             Assert.True(f.Phone.Said("toast \"Por favor verifique su conexión a internet.\""));
             Assert.IsType<LoginActivity>(f.Phone.Top);
             Assert.Null(new Configuration().getToken());
+            // A login that takes long leaves the screen free under its dialog.
+            using var silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            f.Offline = false;
+            f.Reroute("webapi.tracking.example", "http://" + silent.LocalEndpoint);
+            f.Phone.Tap("buttom_login");
+            using var free = new System.Threading.ManualResetEventSlim();
+            f.Phone.Post(free.Set);
+            Assert.True(free.Wait(5000));
+            Assert.True(f.Phone.Said("show progress \"Cargando...\" \"Por favor espere\""));
         }
 
         [Fact]
-        public void Map_start_draws_route_miles_leader_and_logo()
+        public void Map_start_draws_route_miles_leader_and_logo_once_if_the_timer_comes_early()
         {
             using var f = new Fixture();
-            var activity = f.StartMap();
+            var activity = f.Phone.Run(() =>
+            {
+                var started = (MapActivity)f.Phone.Start("MapActivity");
+                Fixture.Tick(started);
+                return started;
+            });
             var map = Fixture.Map(activity);
+            f.WaitUntil(() => map.Markers.Count == 5 && f.Phone.Dialogs.Count == 0);
             var route = new Service().getRouteFromFile("MapaBaja1000.geojson", activity).coordinates;
             Assert.Equal(GoogleMap.MapTypeSatellite, map.MapType);
             var line = Assert.Single(map.Polylines);
@@ -68,7 +86,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Map_start_without_internet_shows_its_dialog()
+        public void Map_start_without_internet_or_route_leaves_no_dialog_and_a_working_menu()
         {
             using var f = new Fixture();
             f.Offline = true;
@@ -77,6 +95,14 @@ namespace Tests
             Assert.Empty(Fixture.Map(activity).Markers);
             f.Phone.TapDialog(Android.Content.DialogButtonType.Positive);
             Assert.Empty(f.Phone.Dialogs);
+            f.Phone.Tap("labels_layout");
+            f.Phone.Tap("speed_layout");
+            f.Offline = false;
+            f.Reroute("www.tracking.example", "http://127.0.0.1:9");
+            activity = f.Phone.Start("MapActivity");
+            Assert.True(f.Phone.Said("show progress \"Loading route\" \"Please wait..\""));
+            f.WaitUntil(() => f.Phone.Dialogs.Count == 0);
+            Assert.Empty(Fixture.Map(activity).Polylines);
         }
 
         [Fact]
@@ -208,7 +234,7 @@ namespace Tests
             f.Phone.Run(() => f.Phone.Restart(activity));
             Assert.True(timer.Enabled);
             f.Offline = true;
-            typeof(MapActivity).GetMethod("OnTimeEvent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(activity, new object[] { null, null });
+            Fixture.Tick(activity);
             f.WaitUntil(() => f.Phone.Said("toast \"No se encontró conexión de red\""));
         }
 
@@ -220,6 +246,7 @@ namespace Tests
             var service = new Service();
             Assert.Null(service.login("galbetra", "baja1000").Error);
             Assert.Null(service.login("galbetra", "otra").Token);
+            Assert.Null(service.login("galbetra", "baja1000#1").Token);
             Assert.Equal(service.getRouteFromFile("MapaBaja1000.geojson", activity).coordinates, service.downloadJsonMap().coordinates);
             Assert.Equal(4, service.downloadJsonMiles().millas.Count);
             Assert.Equal(4, service.getMilesFromFile("Millas.geojson", activity).millas.Count);
@@ -227,11 +254,13 @@ namespace Tests
             Assert.Equal(96, service.posicionById().items[0].pos.s);
             Assert.Equal(40, service.posicionById40().items[0].id);
             service.DownloadLogo();
-            Assert.Equal(File.ReadAllBytes(Path.Combine("sites", "www.tracking.example", "maps", "logo.png")), File.ReadAllBytes("logo.png"));
+            var logo = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "logo.png");
+            Assert.Equal(File.ReadAllBytes(Path.Combine("sites", "www.tracking.example", "maps", "logo.png")), File.ReadAllBytes(logo));
             Assert.Equal(40, service.getBitmapFromURL("http://www.tracking.example/maps/logo.png").Height);
             Assert.NotNull(service.donwloadJsonConfig());
             f.Offline = true;
             Assert.Null(service.donwloadJsonConfig());
+            Assert.Null(service.getBitmapFromURL("http://www.tracking.example/maps/logo.png"));
         }
 
         [Fact]

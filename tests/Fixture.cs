@@ -3,6 +3,7 @@
 using System;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Threading;
 using Android.App;
 using Android.Gms.Maps;
@@ -28,6 +29,23 @@ namespace Tests
         }
 
         public bool Offline { set { Phone.Wifi = Phone.Mobile = !value; } }
+
+        // The requests for one host go to another address (a closed port, a silent listener), the
+        // rest to the server.
+        public void Reroute(string host, string address) => Phone.Internet = new Detour { Host = host, To = new Uri(address), Rest = new Uri(Server.Urls.First()) };
+
+        sealed class Detour : IWebProxy
+        {
+            public string Host;
+            public Uri To, Rest;
+            public ICredentials Credentials { get; set; }
+            public Uri GetProxy(Uri destination) => destination.Host == Host ? To : Rest;
+            public bool IsBypassed(Uri host) => false;
+        }
+
+        // The 30-second timer's tick, now.
+        public static void Tick(MapActivity activity) =>
+            typeof(MapActivity).GetMethod("OnTimeEvent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(activity, new object[] { null, null });
 
         public void WaitUntil(Func<bool> done, double seconds = 10)
         {

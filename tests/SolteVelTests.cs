@@ -22,6 +22,8 @@ namespace Tests
             Assert.True(Validators.checkInternet());
             f.Phone.Mobile = false;
             Assert.False(Validators.isDataOn(activity));
+            f.Phone.MobileRadio = false;
+            Assert.False(Validators.isDataOn(activity));
             Assert.True(Validators.isWifitaOn(activity));
             var validators = new Validators();
             Assert.True(validators.validateLogin("galbetra", "baja1000", activity));
@@ -48,6 +50,7 @@ namespace Tests
             Assert.True(f.Phone.Said("moved to background"));
             f.Phone.Run(() => new AndroidUI().showPopup(activity, trackingBaja1000.Resource.Layout.my_demo));
             Assert.True(f.Phone.Said("show dialog \"\" view my_demo"));
+            f.Phone.Run(() => AndroidUI.hideKeyboard(activity));
             f.Phone.Type("username", "galbetra");
             f.Phone.Run(() => AndroidUI.hideKeyboard(activity));
             Assert.False(f.Phone.KeyboardShown);

@@ -18,12 +18,13 @@ namespace SolteVel
         public AndroidUI() { }
 
         /// <summary>
-        /// Throws when no view holds focus, because CurrentFocus is null then; NotAlways leaves a
+        /// Does nothing when no view holds focus, because CurrentFocus is null then; NotAlways leaves a
         /// keyboard the user opened explicitly.
         /// </summary>
         public static void hideKeyboard(Activity context){
             InputMethodManager imm = (InputMethodManager)context.GetSystemService(Activity.InputMethodService);
-            imm.HideSoftInputFromWindow(context.CurrentFocus.WindowToken,HideSoftInputFlags.NotAlways);
+            if (context.CurrentFocus != null)
+                imm.HideSoftInputFromWindow(context.CurrentFocus.WindowToken,HideSoftInputFlags.NotAlways);
         }
 
         /// <summary>

@@ -52,14 +52,13 @@ namespace SolteVel
         }
 
         /// <summary>
-        /// GetNetworkInfo returns null on devices without that network type, which makes GetState
-        /// throw.
+        /// GetNetworkInfo returns null on devices without that network type, which counts as off.
         /// </summary>
         public static bool isDataOn(Activity context)
         {
             ConnectivityManager cm = (ConnectivityManager)context.GetSystemService(Context.ConnectivityService);
-            NetworkInfo.State data3g;
-            data3g = cm.GetNetworkInfo(ConnectivityType.Mobile).GetState();
+            NetworkInfo.State? data3g;
+            data3g = cm.GetNetworkInfo(ConnectivityType.Mobile)?.GetState();
             if (data3g == NetworkInfo.State.Connected)
             {
                 return true;
@@ -73,8 +72,8 @@ namespace SolteVel
         public static bool isWifitaOn(Activity context)
         {
             ConnectivityManager cm = (ConnectivityManager)context.GetSystemService(Context.ConnectivityService);
-            NetworkInfo.State wifi;
-            wifi = cm.GetNetworkInfo(ConnectivityType.Wifi).GetState();
+            NetworkInfo.State? wifi;
+            wifi = cm.GetNetworkInfo(ConnectivityType.Wifi)?.GetState();
             if (wifi == NetworkInfo.State.Connected)
             {
                 return true;

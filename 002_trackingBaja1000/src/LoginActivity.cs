@@ -54,11 +54,9 @@ namespace trackingBaja1000
 
 						new Thread (new ThreadStart (delegate {
 							 
-							// The login request goes back onto the UI thread, so it runs there
-							// while the progress dialog shows.
-							RunOnUiThread (delegate {
-								startSession ();
-							});
+							// The login request runs on this thread, so the UI stays free while the
+							// progress dialog shows.
+							startSession ();
 
 						})).Start ();
 
@@ -76,20 +74,23 @@ namespace trackingBaja1000
 
 			LoginModel rubro = new Service ().login(username.Text, password.Text);
 
-			if (rubro.Error == null) {	
-				// The token is stored before MapActivity starts, so the map screen can read it.
-				config.setToken (rubro.Token);
+			// The answer is shown on the UI thread.
+			RunOnUiThread (delegate {
+				if (rubro.Error == null) {	
+					// The token is stored before MapActivity starts, so the map screen can read it.
+					config.setToken (rubro.Token);
 
-				Intent Main = new Intent (this, typeof(MapActivity));
-				this.StartActivity (Main);
-				// Finishing removes the login screen from the back stack; the dialog is dismissed
-				// only on failure.
-				Finish ();
+					Intent Main = new Intent (this, typeof(MapActivity));
+					this.StartActivity (Main);
+					// Finishing removes the login screen from the back stack; its dialog goes first.
+					progress.Dismiss ();
+					Finish ();
 
-			} else {
-				AndroidUI.showMessageToast(this, "Usuario y/o contraseña inválidos");
-				progress.Dismiss ();
-			}
+				} else {
+					AndroidUI.showMessageToast(this, "Usuario y/o contraseña inválidos");
+					progress.Dismiss ();
+				}
+			});
 		}
     }
 }

@@ -278,7 +278,8 @@ namespace trackingBaja1000
                         prim.Visibility = Android.Views.ViewStates.Visible;
                         sec.Visibility = Android.Views.ViewStates.Invisible;
                         sec.Tag = " 2";
-                        marker21.HideInfoWindow();
+                        if (marker21 != null)
+                            marker21.HideInfoWindow();
                         labelFlag = false;
 
                         break;
@@ -286,7 +287,8 @@ namespace trackingBaja1000
                         sec.Tag = " 1";
                         prim.Visibility = Android.Views.ViewStates.Invisible;
                         sec.Visibility = Android.Views.ViewStates.Visible;
-                        marker21.ShowInfoWindow();
+                        if (marker21 != null)
+                            marker21.ShowInfoWindow();
                         labelFlag = true;
 
                         break;
@@ -314,8 +316,11 @@ namespace trackingBaja1000
 
                    
 
-                        marker21.Title = currentLeaderPosition21.items[0].pos.s + " km/h";
-                        marker21.ShowInfoWindow();
+                        if (marker21 != null && currentLeaderPosition21 != null)
+                        {
+                            marker21.Title = currentLeaderPosition21.items[0].pos.s + " km/h";
+                            marker21.ShowInfoWindow();
+                        }
 
                         break;
                     case 2://Mostramos m/h
@@ -324,8 +329,11 @@ namespace trackingBaja1000
                         prim.Visibility = Android.Views.ViewStates.Invisible;
                         speedFlag = false;
 
-                        marker21.Title = ((int)getMilesSpeed(currentLeaderPosition21.items[0].pos.s)) + " mph";
-                        marker21.ShowInfoWindow();
+                        if (marker21 != null && currentLeaderPosition21 != null)
+                        {
+                            marker21.Title = ((int)getMilesSpeed(currentLeaderPosition21.items[0].pos.s)) + " mph";
+                            marker21.ShowInfoWindow();
+                        }
 
 
                         break;
@@ -397,7 +405,7 @@ namespace trackingBaja1000
                 });
 
 
-            });
+            }).ContinueWith(t => RunOnUiThread(() => progress.Dismiss()), TaskContinuationOptions.OnlyOnFaulted);
 
         }
 
@@ -544,10 +552,9 @@ namespace trackingBaja1000
                         }
                         catch
                         {
-                            RunOnUiThread(() =>
-                            {
-                                return;
-                            });
+                            // No new position: nothing to update until the next poll.
+                            timer21.Start();
+                            return;
                         }
 
                         RunOnUiThread(() =>
@@ -565,7 +572,9 @@ namespace trackingBaja1000
                 {
                     RunOnUiThread(() =>
                     {
-                        drawRoute();
+                        // A route load still running keeps its dialog up; it is not started twice.
+                        if (progress == null || !progress.IsShowing)
+                            drawRoute();
                     });
                 }
 

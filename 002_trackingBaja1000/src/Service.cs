@@ -21,7 +21,7 @@ namespace trackingBaja1000
 
         public LoginModel login(string user, string password)
         {
-            var client = new RestClient(ApiBaseAddress + "login/" + user + "/" + password);
+            var client = new RestClient(ApiBaseAddress + "login/" + Uri.EscapeDataString(user) + "/" + Uri.EscapeDataString(password));
             var request = new RestRequest(Method.GET);
             request.RequestFormat = DataFormat.Json;
             return JsonConvert.DeserializeObject<LoginModel>(client.Execute(request).Content);
@@ -62,18 +62,20 @@ namespace trackingBaja1000
         public void DownloadLogo()
         {
             byte[] logo = new RestClient("http://www.tracking.example/maps/logo.png").DownloadData(new RestRequest("#", Method.GET));
-            File.WriteAllBytes(System.IO.Path.Combine(Environment.CurrentDirectory, "logo.png"), logo);
+            File.WriteAllBytes(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "logo.png"), logo);
         }
 
         public MapRouteModel getRouteFromFile(string fileName, Activity context)
         {
-            var content = new StreamReader(context.Assets.Open(fileName)).ReadToEnd();
+            using var reader = new StreamReader(context.Assets.Open(fileName));
+            var content = reader.ReadToEnd();
             return JsonConvert.DeserializeObject<MapRouteModel>(content);
         }
 
         public MillasModel getMilesFromFile(string fileName, Activity context)
         {
-            var content = new StreamReader(context.Assets.Open(fileName)).ReadToEnd();
+            using var reader = new StreamReader(context.Assets.Open(fileName));
+            var content = reader.ReadToEnd();
             return JsonConvert.DeserializeObject<MillasModel>(content);
         }
 
@@ -85,7 +87,7 @@ namespace trackingBaja1000
             byte[] data = client.Execute(request).RawBytes;
             var options = new BitmapFactory.Options();
             options.InSampleSize = 1;
-            return BitmapFactory.DecodeByteArray(data, 0, data.Length, options);
+            return data == null ? null : BitmapFactory.DecodeByteArray(data, 0, data.Length, options);
         }
 
         public ConfigModel donwloadJsonConfig()

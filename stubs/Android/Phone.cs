@@ -48,7 +48,7 @@ namespace Stubs
         public int WidthPixels = 1080, HeightPixels = 1920;
         public float Density = 3;
         public Location Gps;
-        public bool KeyboardShown;
+        public bool MobileRadio = true, KeyboardShown;
         public View Focus;
         bool wifi = true, mobile = true;
         IWebProxy internet = HttpClient.DefaultProxy;
@@ -59,6 +59,9 @@ namespace Stubs
             R = ResourceIdManager.Designer(app);
             AppDir = Path.GetDirectoryName(app.Location);
             Manifest = XElement.Load(Path.Combine(AppDir, "Properties", "AndroidManifest.xml"));
+            // The app's own files folder, which Android gives as the Personal folder (.NET on Linux takes
+            // that from the XDG documents folder).
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Directory.CreateDirectory(Path.Combine(AppDir, "files")).FullName);
             Current = this;
             AppContext = new Context();
             Connect();

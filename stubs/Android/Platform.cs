@@ -101,7 +101,8 @@ namespace Android.Net
 
         internal ConnectivityManager(Phone phone) { this.phone = phone; }
 
-        public NetworkInfo GetNetworkInfo(ConnectivityType networkType) =>
+        // Null for a radio the phone lacks, as on a wifi-only device.
+        public NetworkInfo GetNetworkInfo(ConnectivityType networkType) => networkType == ConnectivityType.Mobile && !phone.MobileRadio ? null :
             new NetworkInfo((networkType == ConnectivityType.Wifi ? phone.Wifi : phone.Mobile) ? NetworkInfo.State.Connected : NetworkInfo.State.Disconnected);
     }
 
