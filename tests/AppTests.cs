@@ -257,9 +257,9 @@ namespace Tests
             var logo = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "logo.png");
             Assert.Equal(File.ReadAllBytes(Path.Combine("sites", "www.tracking.example", "maps", "logo.png")), File.ReadAllBytes(logo));
             Assert.Equal(40, service.getBitmapFromURL("http://www.tracking.example/maps/logo.png").Height);
-            Assert.NotNull(service.donwloadJsonConfig());
+            Assert.NotNull(service.downloadJsonConfig());
             f.Offline = true;
-            Assert.Null(service.donwloadJsonConfig());
+            Assert.Null(service.downloadJsonConfig());
             Assert.Null(service.getBitmapFromURL("http://www.tracking.example/maps/logo.png"));
         }
 

@@ -72,13 +72,13 @@ namespace trackingBaja1000
     
 		private void startSession(){
 
-			LoginModel rubro = new Service ().login(username.Text, password.Text);
+			LoginModel loginResult = new Service ().login(username.Text, password.Text);
 
 			// The answer is shown on the UI thread.
 			RunOnUiThread (delegate {
-				if (rubro.Error == null) {	
+				if (loginResult.Error == null) {	
 					// The token is stored before MapActivity starts, so the map screen can read it.
-					config.setToken (rubro.Token);
+					config.setToken (loginResult.Token);
 
 					Intent Main = new Intent (this, typeof(MapActivity));
 					this.StartActivity (Main);

@@ -49,7 +49,7 @@ namespace trackingBaja1000
         private ImageView LogoCarrera;
 
         bool speedFlag = false;
-        double latMile, lonMile;
+        double leaderLat, leaderLon;
 
         LeaderPositionModel currentLeaderPosition21;
 
@@ -169,7 +169,7 @@ namespace trackingBaja1000
 
         public void initDelegates() {
 
-            centerPosition.Click += (Object b, EventArgs c) =>
+            centerPosition.Click += (Object sender, EventArgs e) =>
             {
                 returnPosition();
 
@@ -180,7 +180,7 @@ namespace trackingBaja1000
 
 
 
-            track.Click += (Object b, EventArgs c) =>
+            track.Click += (Object sender, EventArgs e) =>
             {
 
 
@@ -213,7 +213,7 @@ namespace trackingBaja1000
 
 
 
-            raceMiles.Click += (Object b, EventArgs c) =>
+            raceMiles.Click += (Object sender, EventArgs e) =>
             {
 
                 ImageView sec = (ImageView)FindViewById(Resource.Id.raceMiles_img1);
@@ -246,7 +246,7 @@ namespace trackingBaja1000
 
 
 
-            terrain.Click += (Object b, EventArgs c) =>
+            terrain.Click += (Object sender, EventArgs e) =>
             {
                 map.MapType = GoogleMap.MapTypeTerrain;
 
@@ -256,7 +256,7 @@ namespace trackingBaja1000
 
 
 
-            satellite.Click += (Object b, EventArgs c) =>
+            satellite.Click += (Object sender, EventArgs e) =>
             {
                 map.MapType = GoogleMap.MapTypeSatellite;
 
@@ -264,7 +264,7 @@ namespace trackingBaja1000
 
             };
 
-            labels.Click += (Object b, EventArgs c) =>
+            labels.Click += (Object sender, EventArgs e) =>
             {
 
                 ImageView sec = (ImageView)FindViewById(Resource.Id.labels_img1);
@@ -298,7 +298,7 @@ namespace trackingBaja1000
 
             };
 
-            speed.Click += (Object b, EventArgs c) =>
+            speed.Click += (Object sender, EventArgs e) =>
             {
 
                 TextView sec = (TextView)FindViewById(Resource.Id.speed_txt1);
@@ -344,7 +344,7 @@ namespace trackingBaja1000
 
             };
 
-            twitter.Click += (Object b, EventArgs c) =>
+            twitter.Click += (Object sender, EventArgs e) =>
             {
 
                 openTwitter();
@@ -428,7 +428,7 @@ namespace trackingBaja1000
                 hideMiles();
             }
 
-            marker21.Position = new LatLng(latMile, lonMile);
+            marker21.Position = new LatLng(leaderLat, leaderLon);
 
             if (!speedFlag)
             {
@@ -466,11 +466,11 @@ namespace trackingBaja1000
           
             MarkerOptions marker;
 
-            latMile = currentLeaderPosition21.items[0].pos.y;
-            lonMile = currentLeaderPosition21.items[0].pos.x;
+            leaderLat = currentLeaderPosition21.items[0].pos.y;
+            leaderLon = currentLeaderPosition21.items[0].pos.x;
 
             marker = new MarkerOptions();
-            marker.SetPosition(new LatLng(latMile, lonMile));
+            marker.SetPosition(new LatLng(leaderLat, leaderLon));
             marker.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.mine));
             marker.SetTitle(((int)getMilesSpeed(currentLeaderPosition21.items[0].pos.s)) + " mph");
             marker21 = map.AddMarker(marker);
@@ -547,8 +547,8 @@ namespace trackingBaja1000
                         try
                         {
                             currentLeaderPosition21 = service.posicionById();
-                            latMile = currentLeaderPosition21.items[0].pos.y;
-                            lonMile = currentLeaderPosition21.items[0].pos.x;
+                            leaderLat = currentLeaderPosition21.items[0].pos.y;
+                            leaderLon = currentLeaderPosition21.items[0].pos.x;
                         }
                         catch
                         {
@@ -613,7 +613,7 @@ namespace trackingBaja1000
         }
 
         public void returnPosition() {
-            map.AnimateCamera(CameraUpdateFactory.NewLatLngZoom(new LatLng(latMile, lonMile), 17));
+            map.AnimateCamera(CameraUpdateFactory.NewLatLngZoom(new LatLng(leaderLat, leaderLon), 17));
         }
 
     }

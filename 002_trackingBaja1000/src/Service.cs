@@ -90,7 +90,7 @@ namespace trackingBaja1000
             return data == null ? null : BitmapFactory.DecodeByteArray(data, 0, data.Length, options);
         }
 
-        public ConfigModel donwloadJsonConfig()
+        public ConfigModel downloadJsonConfig()
         {
             ConfigModel config = null;
             try
@@ -189,13 +189,13 @@ namespace trackingBaja1000
         public object geo { get; set; }
     }
 
-    public class __invalid_type__1
+    public class Fld
     {
         public int id { get; set; }
         public string nm { get; set; }
         public string vl { get; set; }
     }
 
-    public class Flds { public __invalid_type__1 __invalid_name__1 { get; set; } }
+    public class Flds { [JsonProperty("1")] public Fld fld1 { get; set; } }
 
 }
