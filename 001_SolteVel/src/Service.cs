@@ -23,8 +23,7 @@ namespace SolteVel
         /// </summary>
         public static Location getLocation(){
             LocationManager locationManager = (LocationManager)Application.Context.GetSystemService(Context.LocationService);
-            Location ls = locationManager.GetLastKnownLocation(LocationManager.GpsProvider);
-            return ls;
+            return locationManager.GetLastKnownLocation(LocationManager.GpsProvider);
         }
 
         public static string getAppName(Activity context)
@@ -36,8 +35,7 @@ namespace SolteVel
         }
 
         public static string getPackageName(Activity context){
-            string packageName = context.ApplicationContext.PackageName;
-            return packageName;
+            return context.ApplicationContext.PackageName;
         }
 
         public string getDeviceName()
@@ -93,8 +91,7 @@ namespace SolteVel
             request.RequestFormat = DataFormat.Json;
             request.AddParameter("application/json", json, ParameterType.RequestBody);
             var response = client.Execute(request);
-            T result = JsonConvert.DeserializeObject<T>(response.Content);
-            return result;
+            return JsonConvert.DeserializeObject<T>(response.Content);
         }
 
         /// <summary>
@@ -109,8 +106,7 @@ namespace SolteVel
             request.RequestFormat = DataFormat.Json;
             request.AddParameter("application/json", json, ParameterType.RequestBody);
             var response = client.Execute(request);
-            T result = JsonConvert.DeserializeObject<T>(response.Content);
-            return result;
+            return JsonConvert.DeserializeObject<T>(response.Content);
         }
     }
 }

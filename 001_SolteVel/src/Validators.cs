@@ -57,8 +57,7 @@ namespace SolteVel
         public static bool isDataOn(Activity context)
         {
             ConnectivityManager cm = (ConnectivityManager)context.GetSystemService(Context.ConnectivityService);
-            NetworkInfo.State? data3g;
-            data3g = cm.GetNetworkInfo(ConnectivityType.Mobile)?.GetState();
+            NetworkInfo.State? data3g = cm.GetNetworkInfo(ConnectivityType.Mobile)?.GetState();
             if (data3g == NetworkInfo.State.Connected)
             {
                 return true;
@@ -72,8 +71,7 @@ namespace SolteVel
         public static bool isWifitaOn(Activity context)
         {
             ConnectivityManager cm = (ConnectivityManager)context.GetSystemService(Context.ConnectivityService);
-            NetworkInfo.State? wifi;
-            wifi = cm.GetNetworkInfo(ConnectivityType.Wifi)?.GetState();
+            NetworkInfo.State? wifi = cm.GetNetworkInfo(ConnectivityType.Wifi)?.GetState();
             if (wifi == NetworkInfo.State.Connected)
             {
                 return true;

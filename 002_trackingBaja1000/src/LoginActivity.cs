@@ -80,8 +80,7 @@ namespace trackingBaja1000
 					// The token is stored before MapActivity starts, so the map screen can read it.
 					config.setToken (loginResult.Token);
 
-					Intent Main = new Intent (this, typeof(MapActivity));
-					this.StartActivity (Main);
+					this.StartActivity (new Intent (this, typeof(MapActivity)));
 					// Finishing removes the login screen from the back stack; its dialog goes first.
 					progress.Dismiss ();
 					Finish ();

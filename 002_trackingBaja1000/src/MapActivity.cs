@@ -366,10 +366,10 @@ namespace trackingBaja1000
                 geoPoints =  service.downloadJsonMap();
                 milesInfo = service.downloadJsonMiles();
 
-                for (int index = 0; index < ((MapRouteModel)geoPoints).coordinates.Count; index++)
+                for (int index = 0; index < geoPoints.coordinates.Count; index++)
                 {
 
-                    List<double> point = ((MapRouteModel)geoPoints).coordinates[index];
+                    List<double> point = geoPoints.coordinates[index];
 
                     routeLine.Add(new LatLng(point[0], point[1]));
                     builder.Include(new LatLng(point[0], point[1]));
@@ -380,14 +380,14 @@ namespace trackingBaja1000
 
                 bounds = builder.Build();
                 DisplayMetrics metrics = Resources.DisplayMetrics;
-                float widthInDp = ConvertPixelsToDp(metrics.WidthPixels);
-                float heightInDp = ConvertPixelsToDp(metrics.HeightPixels);
+                int widthInDp = ConvertPixelsToDp(metrics.WidthPixels);
+                int heightInDp = ConvertPixelsToDp(metrics.HeightPixels);
 
 
                 RunOnUiThread(() =>
                 {
 
-                    CameraUpdate cu = CameraUpdateFactory.NewLatLngBounds(bounds, (int)widthInDp, (int)heightInDp, 9);
+                    CameraUpdate cu = CameraUpdateFactory.NewLatLngBounds(bounds, widthInDp, heightInDp, 9);
                     map.AnimateCamera(cu);
 
 
@@ -412,8 +412,7 @@ namespace trackingBaja1000
 
         int ConvertPixelsToDp(float pixelValue)
         {
-            var dp = (int)((pixelValue) / Resources.DisplayMetrics.Density);
-            return dp;
+            return (int)(pixelValue / Resources.DisplayMetrics.Density);
         }
 
         public void updateLeaderPosition()
@@ -448,11 +447,11 @@ namespace trackingBaja1000
             if (autoTrack)
             {
                 DisplayMetrics metrics = Resources.DisplayMetrics;
-                float widthInDp = ConvertPixelsToDp(metrics.WidthPixels);
-                float heightInDp = ConvertPixelsToDp(metrics.HeightPixels);
+                int widthInDp = ConvertPixelsToDp(metrics.WidthPixels);
+                int heightInDp = ConvertPixelsToDp(metrics.HeightPixels);
 
 
-                CameraUpdate cu = CameraUpdateFactory.NewLatLngBounds(bounds, (int)widthInDp, (int)heightInDp, 9);
+                CameraUpdate cu = CameraUpdateFactory.NewLatLngBounds(bounds, widthInDp, heightInDp, 9);
                 map.AnimateCamera(cu);
             }
 
@@ -464,12 +463,10 @@ namespace trackingBaja1000
             currentLeaderPosition21 = service.posicionById();
 
           
-            MarkerOptions marker;
-
             leaderLat = currentLeaderPosition21.items[0].pos.y;
             leaderLon = currentLeaderPosition21.items[0].pos.x;
 
-            marker = new MarkerOptions();
+            MarkerOptions marker = new MarkerOptions();
             marker.SetPosition(new LatLng(leaderLat, leaderLon));
             marker.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.mine));
             marker.SetTitle(((int)getMilesSpeed(currentLeaderPosition21.items[0].pos.s)) + " mph");
@@ -482,7 +479,7 @@ namespace trackingBaja1000
             if (milesInfo == null)
             {
            
-                milesInfo = service.downloadJsonMiles(); ;
+                milesInfo = service.downloadJsonMiles();
             }
 
             for (int i = 0; i < milesInfo.millas.Count; i++)
@@ -491,9 +488,7 @@ namespace trackingBaja1000
                 List<object> punto = milesInfo.millas[i];
                 object mille = punto[2];
 
-                MarkerOptions marker;
-
-                marker = new MarkerOptions();
+                MarkerOptions marker = new MarkerOptions();
                 marker.SetPosition(new LatLng((double)punto[0], (double)punto[1]));
 
                 string imgmarker = "millas_" + mille;
@@ -529,8 +524,7 @@ namespace trackingBaja1000
 
         public void openTwitter()
         {
-            var x = new Intent(this, typeof(TwitterWebVIewActivity));
-            StartActivity(x);
+            StartActivity(new Intent(this, typeof(TwitterWebVIewActivity)));
         }
 
         private void OnTimeEvent(Object source, ElapsedEventArgs e)

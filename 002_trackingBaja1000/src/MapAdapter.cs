@@ -23,8 +23,7 @@ namespace trackingBaja1000
         public View GetInfoContents(Marker marker)
         {
       
-            var layout = activity.LayoutInflater.Inflate(Resource.Layout.my_demo, null);
-            return layout;
+            return activity.LayoutInflater.Inflate(Resource.Layout.my_demo, null);
         }
 
         public View GetInfoWindow(Marker marker)

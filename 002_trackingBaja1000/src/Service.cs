@@ -95,7 +95,7 @@ namespace trackingBaja1000
             ConfigModel config = null;
             try
             {
-                config = JsonConvert.DeserializeObject<ConfigModel>(new WebClient().DownloadString("http://www.tracking.example/maps/config.json").ToString());
+                config = JsonConvert.DeserializeObject<ConfigModel>(new WebClient().DownloadString("http://www.tracking.example/maps/config.json"));
             }
             catch
             {
